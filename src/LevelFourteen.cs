@@ -1,0 +1,51 @@
+using UnityEngine;
+using System.Collections;
+
+public class LevelFourteen : MonoBehaviour {
+
+	public GameObject indicator_arrow;
+	public GameObject levelData;
+	public GameObject[] aliens;
+	public GameObject[] allPosLayer5;
+
+	private int[] arr;
+	private GameObject lvlHandler;
+	private GameObject playerr;
+	public GameObject doorParticle, door;
+
+	// Use this for initialization
+
+	void Start () {
+		levelData.SetActive (true);
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	/// <summary>
+	/// Five aliens, 3 s apart, last at 12 s; the door, its particles and the arrow show at once.
+	/// </summary>
+	void OnEnable(){
+		StartCoroutine(GenerateEnemis (5));
+		doorParticle.SetActive (true);
+		door.SetActive (true);
+		indicator_arrow.SetActive (true);
+	}
+
+
+	/// <summary>
+	/// allPosLayer5 needs at least five points.
+	/// </summary>
+	IEnumerator GenerateEnemis(int noOfEnemies)
+	{
+		for( int i = 0 ; i < noOfEnemies ; i ++ ){
+
+			Instantiate(aliens[Random.Range(0,aliens.Length)],allPosLayer5[i].transform.position,Quaternion.identity);
+			yield return new WaitForSeconds (3f);
+		}
+
+	}
+}
