@@ -45,8 +45,7 @@ namespace UnityEngine
             frameCount++;
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
-            foreach (MonoBehaviour mb in Scripts())
-                if (Runs(mb) && !mb.started) { mb.started = true; Send(mb, "Start"); }
+            Starts();
             Each("FixedUpdate");
             Physics.Move();
             AI.NavMeshAgent.Move();
@@ -61,6 +60,19 @@ namespace UnityEngine
                 if (d.time <= Time.time && destroys.Remove(d)) Kill(d.target);
             inFrame = false;
             if (pendingLoad is int index) { pendingLoad = null; Load(index); }
+        }
+
+        /// <summary>(host) A button press: it comes in a frame, after the Start of scripts that need it.</summary>
+        public static void Press(GameObject target, string methodName, object value = null)
+        {
+            Starts();
+            target.SendMessage(methodName, value);
+        }
+
+        static void Starts()
+        {
+            foreach (MonoBehaviour mb in Scripts())
+                if (Runs(mb) && !mb.started) { mb.started = true; Send(mb, "Start"); }
         }
 
         internal static IEnumerable<GameObject> Live() => objects.Where(g => g.activeInHierarchy).ToArray();
