@@ -37,12 +37,13 @@ public class missileScript : MonoBehaviour {
         // Hits on anything not rooted under "Player" are ignored, and the projectile stays alive.
         if ( col.transform.root.tag=="Player")
         {
-            string Players_Nam = col.transform.root.name;
+            string Players_Nam = col.transform.root.name.Replace("(Clone)", "");
             RaycastHit ray_cast_hit;
             // The forward raycast has to hit something too, or no damage is dealt.
             if (Physics.Raycast(transform.position, transform.forward, out ray_cast_hit))
             {
-                // Allied soldiers are told apart from the main player by their root object's name.
+                // Allied soldiers are told apart from the main player by their root object's name,
+                // less the "(Clone)" that Instantiate adds to the allies that the Mode scripts make.
                 if (Players_Nam== "ToonSoldier1" || Players_Nam== "ToonSoldier2" ||Players_Nam== "ToonSoldier3"||
                     Players_Nam== "ToonSoldier4" || Players_Nam== "ToonSoldier5")
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,7 @@ public abstract class Play : IDisposable
     {
         Console.SetOut(Output);
         Program.Start();
+        UnityEngine.Random.InitState(7);
     }
 
     public void Dispose() => Console.SetOut(console);
@@ -25,5 +27,28 @@ public abstract class Play : IDisposable
         foreach (string command in commands) Program.Command(command);
     }
 
+    protected static void Wait(float seconds) => Host.Run(seconds);
+
     protected static GameObject Find(string name) => GameObject.Find(name);
+
+    protected static GameObject Handler => Find("LevelHandler");
+
+    protected static PlayerHealth Life => Find("Player").GetComponent<PlayerHealth>();
+
+    /// <summary>The level scene, with SelectedLevel set as a chosen round sets it.</summary>
+    protected static void Level(int level)
+    {
+        PlayerPrefs.SetInt("SelectedLevel", level);
+        Application.LoadLevel(0);
+    }
+
+    /// <summary>A copy of one of the level's prefabs, as the level scripts make them.</summary>
+    protected static GameObject Spawn(string prefab, Vector3 position, float turn = 0)
+    {
+        GameObject[] prefabs = Handler.GetComponent<LevelOne>().aliens
+            .Concat(Handler.GetComponent<ButtonClicks>().allColleguePlayers).ToArray();
+        GameObject missile = prefabs[5].GetComponent<SmileZo_Alien_AI>().firePoint.GetComponent<lineHandler>().bullet;
+        GameObject original = prefab == "Missile" ? missile : prefabs.First(p => p.name == prefab);
+        return UnityEngine.Object.Instantiate(original, position, Quaternion.Euler(0, turn, 0));
+    }
 }
