@@ -198,6 +198,24 @@ public class ButtonClicks : MonoBehaviour {
 	void ScoreUpdater(){
 	}
 	
+	void ZombieChecker(){
+		ScoreScript scoreObj=GetComponent<ScoreScript>();
+		if(scoreObj.isMissionFailed){
+			FailedPanel.SetActive(true);
+			HudPanel.SetActive(false);
+			CancelInvoke("ZombieChecker");
+		}
+		else if(scoreObj.isDoorOpened){
+			LevelCompletePanel.SetActive(true);
+			HudPanel.SetActive(false);
+			// Read by LevelSelectionHandler to open the rounds up to the next one.
+			if(PlayerPrefs.GetInt("NoOfLevelsCleared",0)<currentLevel){
+				PlayerPrefs.SetInt("NoOfLevelsCleared",currentLevel);
+			}
+			CancelInvoke("ZombieChecker");
+		}
+	}
+	
 	public void Achievment(){
 	}
 	

@@ -19,5 +19,49 @@ public class EndTests : Play
         Assert.Equal(0.95f, Life.healthValue, 3);
     }
 
+    [Fact]
+    public void ThePlayerAtTheDoorCompletesTheLevelAndOpensTheNextRound()
+    {
+        Do("LevelSelection RoundClick 1", "LevelHandler Play");
+        for (int i = 0; i < 5; i++) Do("LevelHandler NextChapterMethod");
+        Do("LevelHandler Play", "axis Vertical 1", "wait 4", "axis Vertical 0", "wait 1");
+        Assert.True(Find("LevelCompletePanel").activeSelf);
+        Assert.Null(Find("HudPanel"));
+        Assert.Equal(6, PlayerPrefs.GetInt("NoOfLevelsCleared"));
+        Do("LevelHandler Home", "LevelSelection RoundClick 8");
+        Assert.Contains("Round8 is locked", Output.ToString());
+        Do("LevelSelection RoundClick 7");
+        Assert.Equal(0, Application.loadedLevel);
+        Assert.Equal(7, PlayerPrefs.GetInt("SelectedLevel"));
+    }
+
+    [Fact]
+    public void AnEarlierLevelCompletedKeepsTheRoundsCleared()
+    {
+        PlayerPrefs.SetInt("NoOfLevelsCleared", 10);
+        Level(6);
+        Handler.GetComponent<ScoreScript>().isDoorOpened = true;
+        Wait(1.5f);
+        Assert.True(Find("LevelCompletePanel").activeSelf);
+        Assert.Equal(10, PlayerPrefs.GetInt("NoOfLevelsCleared"));
+    }
+
+    [Fact]
+    public void TheZombiesEatingThePlayerFailTheMissionAndTheCheckingStops()
+    {
+        Level(15);
+        Do("LevelHandler Play");
+        Life.healthValue = 0.2f;
+        Spawn("Zombie", new Vector3(0, 0, 3));
+        Wait(8);
+        Assert.Equal(0, Life.healthValue);
+        Assert.True(Find("FailedPanel").activeSelf);
+        Assert.Null(Find("HudPanel"));
+        Handler.GetComponent<ScoreScript>().isDoorOpened = true;
+        Wait(2);
+        Assert.Null(Find("LevelCompletePanel"));
+        Assert.Equal(0, PlayerPrefs.GetInt("NoOfLevelsCleared"));
+    }
+
     static float Bar(int i) => Find("HealthBar" + i).GetComponent<Image>().fillAmount;
 }
