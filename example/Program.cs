@@ -347,7 +347,7 @@ public static class Program
         music.AddComponent<stopAfterFewSecon>();
         GameObject projectile = Make("Projectile", new Vector3(0, 10, 0));
         projectile.AddComponent<MoveForward>();
-        Make("LockBody", Vector3.zero, Make("Lock", new Vector3(0, 0, -10), tag: "lock").transform).Sphere(1);
+        Make("LockBody", new Vector3(0, 0, -10), Make("Lock", new Vector3(0, 0, -10), tag: "lock").transform).Sphere(1);
         Make("Guard", new Vector3(20, 0, -5)).AddComponent<LookAtEnemy>();
 
         // The level handler: the buttons, the outcome, the sounds, and the level scripts unticked.

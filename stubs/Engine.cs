@@ -24,7 +24,7 @@ namespace UnityEngine
             objects.Clear();
             destroys.Clear();
             pendingLoad = null;
-            Time.time = 0;
+            Time.elapsed = 0;
             Time.timeScale = 1;
             AudioListener.volume = 1;
             PlayerPrefs.DeleteAll();
@@ -44,7 +44,7 @@ namespace UnityEngine
             inFrame = true;
             frameCount++;
             Time.deltaTime = dt * Time.timeScale;
-            Time.time += Time.deltaTime;
+            Time.elapsed += Time.deltaTime;
             Starts();
             Each("FixedUpdate");
             Physics.Move();
@@ -54,10 +54,10 @@ namespace UnityEngine
             if (Time.timeScale > 0) Invokes();
             foreach (MonoBehaviour mb in Scripts())
                 foreach (Coroutine c in mb.coroutines.ToArray())
-                    if (mb.coroutines.Contains(c) && frameCount > c.frame && Time.time >= c.until) Resume(mb, c);
+                    if (mb.coroutines.Contains(c) && frameCount > c.frame && Due(c.until)) Resume(mb, c);
             Each("LateUpdate");
             foreach (var d in destroys.ToArray())
-                if (d.time <= Time.time && destroys.Remove(d)) Kill(d.target);
+                if (Due(d.time) && destroys.Remove(d)) Kill(d.target);
             inFrame = false;
             if (pendingLoad is int index) { pendingLoad = null; Load(index); }
         }
@@ -74,6 +74,9 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in Scripts())
                 if (Runs(mb) && !mb.started) { mb.started = true; Send(mb, "Start"); }
         }
+
+        // Game time is kept in double; a time set in float counts as reached within a tenth of a millisecond.
+        static bool Due(float time) => time <= Time.elapsed + 1e-4;
 
         internal static IEnumerable<GameObject> Live() => objects.Where(g => g.activeInHierarchy).ToArray();
 
@@ -93,7 +96,7 @@ namespace UnityEngine
                 foreach (var call in mb.invokes.ToArray())
                 {
                     int at = mb.invokes.IndexOf(call);
-                    if (mb.destroyed || at < 0 || call.time > Time.time) continue;
+                    if (mb.destroyed || at < 0 || !Due(call.time)) continue;
                     if (call.repeat < 0) mb.invokes.RemoveAt(at);
                     else mb.invokes[at] = (call.name, call.time + call.repeat, call.repeat);
                     if (!Send(mb, call.name))
@@ -215,7 +218,8 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time { get; internal set; }
+        internal static double elapsed;
+        public static float time => (float)elapsed;
         public static float deltaTime { get; internal set; }
         public static float timeScale { get; set; } = 1f;
     }

@@ -1,0 +1,72 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.AI;
+using UnityEngine.UI;
+using Xunit;
+
+public class AllyTests : Play
+{
+    static GameObject Allies()
+    {
+        Level(15);
+        Find("Player").transform.position = new Vector3(0, 0, 42);
+        Wait(0.1f);
+        return Find("ToonSoldier4(Clone)");
+    }
+
+    [Fact]
+    public void AlliesHuntAnEnemyFromSixSecondsFireInRangeAndRegroup()
+    {
+        GameObject ally = Allies();
+        GameObject zombie = Spawn("Zombie", new Vector3(-3, 0, 3));
+        Wait(5.8f);
+        Assert.False(ally.GetComponent<Collegue_Fire>().enabled);
+        Wait(1);
+        Assert.True(ally.GetComponent<Collegue_Fire>().enabled);
+        Assert.True(ally.GetComponent<Animator>().GetBool("isFoundEnemy"));
+        Assert.Equal(0, ally.GetComponent<NavMeshAgent>().speed);
+        Assert.NotNull(Find("AllyBullet(Clone)"));
+        Assert.Contains("[audio] collegue_fire", Output.ToString());
+        Object.Destroy(zombie);
+        Wait(2.5f);
+        Assert.False(ally.GetComponent<Collegue_Fire>().enabled);
+        Assert.True(ally.GetComponent<Animator>().GetBool("isRun"));
+        Assert.True(ally.transform.position.z > 0);
+        Do("ToonSoldier4(Clone) btnFire");
+        Assert.Contains("[audio] fire", Output.ToString());
+        Assert.False(ButtonClicks.isFireBtnPressed);
+        ButtonClicks.isRunBtnPressed = false;
+        Do("ToonSoldier4(Clone) btnFire");
+        Assert.True(ButtonClicks.isFireBtnPressed);
+        Wait(0.6f);
+        Assert.False(ButtonClicks.isFireBtnPressed);
+    }
+
+    [Fact]
+    public void AnAllysHealthBarFallsWithEachHitAndItDiesAtZero()
+    {
+        Collegue_Health ally = Allies().GetComponent<Collegue_Health>();
+        Wait(2);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("healthBarUI"));
+        Image[] bars = { Find("HealthBar1").GetComponent<Image>(), Find("HealthBar2").GetComponent<Image>() };
+        Assert.All(bars, b => Assert.Equal(1, b.fillAmount));
+        ally.Damage();
+        Assert.Equal(900, ally._maximumHealth);
+        Image bar = bars.Single(b => b.fillAmount < 1);
+        Assert.Equal(0.9f, bar.fillAmount);
+        Assert.NotNull(Find("Blood(Clone)"));
+        ally.BiteDamage(300);
+        Assert.Equal(0.6f, bar.fillAmount);
+        ally.BiteDamage(600);
+        Assert.Equal("Untagged", ally.tag);
+        Assert.Contains("[audio] enemy_death", Output.ToString());
+        Animator animator = ally.GetComponent<Animator>();
+        Assert.Single(Enumerable.Range(0, 4), i => animator.GetBool("death" + i));
+        ally.BiteDamage(100);
+        Assert.Equal(0, ally._maximumHealth);
+        Wait(5.9f);
+        Assert.True(ally);
+        Wait(0.2f);
+        Assert.False(ally);
+    }
+}
