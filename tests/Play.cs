@@ -45,10 +45,10 @@ public abstract class Play : IDisposable
     /// <summary>A copy of one of the level's prefabs, as the level scripts make them.</summary>
     protected static GameObject Spawn(string prefab, Vector3 position, float turn = 0)
     {
-        GameObject[] prefabs = Handler.GetComponent<LevelOne>().aliens
-            .Concat(Handler.GetComponent<ButtonClicks>().allColleguePlayers).ToArray();
-        GameObject missile = prefabs[5].GetComponent<SmileZo_Alien_AI>().firePoint.GetComponent<lineHandler>().bullet;
-        GameObject original = prefab == "Missile" ? missile : prefabs.First(p => p.name == prefab);
+        GameObject[] enemies = Handler.GetComponent<LevelOne>().aliens, allies = Handler.GetComponent<ButtonClicks>().allColleguePlayers;
+        GameObject missile = enemies[5].GetComponent<SmileZo_Alien_AI>().firePoint.GetComponent<lineHandler>().bullet;
+        GameObject blood = allies[0].GetComponent<Collegue_Health>().bloodSplatter;
+        GameObject original = enemies.Concat(allies).Append(missile).Append(blood).First(p => p.name == prefab);
         return UnityEngine.Object.Instantiate(original, position, Quaternion.Euler(0, turn, 0));
     }
 }
