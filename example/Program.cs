@@ -208,39 +208,37 @@ public static class Program
         {
             GameObject e = Make(name, Vector3.zero, prefabs, "Enemy");
             e.Sphere(1.5f);
+            e.AddComponent<NavMeshAgent>();
             return e;
         }
+        GameObject Zombie(string name)
+        {
+            GameObject z = Enemy(name);
+            z.Add<Health>(h => h._maximumHealth = 200);
+            z.AddComponent<Animation>();
+            return z;
+        }
         string[] idles = { "idle0", "idle1", "idle2" };
-        GameObject zombie = Enemy("Zombie");
-        zombie.Add<Health>(h => h._maximumHealth = 200);
-        zombie.AddComponent<NavMeshAgent>();
-        zombie.AddComponent<Animation>();
+        GameObject zombie = Zombie("Zombie");
         zombie.Add<EnemyMovement>(z =>
         {
             z.idleAnimationName = idles; z.walkAnimationName = "walk"; z.attackAnimationName = "attack";
             z.eatingAnimationName = "eat"; z.miniMumattackDistance = 2;
         });
-        GameObject runner = Enemy("RunZombie");
-        runner.Add<Health>(h => h._maximumHealth = 200);
-        runner.AddComponent<NavMeshAgent>();
-        runner.AddComponent<Animation>();
+        GameObject runner = Zombie("RunZombie");
         runner.Add<zombieRunAttack>(z =>
         {
             z.RunAnimationName = "run"; z.attackAnimationName = "attack"; z.eatingAnimationName = "eat";
             z.miniMumattackDistance = 2; z.agentSpeed = 2;
         });
-        GameObject chaser = Enemy("CivilianZombie");
-        chaser.Add<Health>(h => h._maximumHealth = 200);
-        chaser.AddComponent<NavMeshAgent>();
-        chaser.AddComponent<Animation>();
+        GameObject chaser = Zombie("CivilianZombie");
         chaser.Add<ZombieChasingCivilian>(z =>
         {
             z.idleAnimationName = idles; z.runAnimationName = "run"; z.attackAnimationName = "attack";
             z.eatingAnimationName = "eat"; z.miniMumattackDistance = 2;
         });
-        GameObject faller = Enemy("FallingZombie");
-        faller.Add<Health>(h => h._maximumHealth = 200);
-        faller.AddComponent<Animation>();
+        GameObject faller = Zombie("FallingZombie");
+        faller.GetComponent<NavMeshAgent>().enabled = false;
         faller.AddComponent<Rigidbody>();
         faller.Add<ConstantForce>(f => f.force = new Vector3(0, -0.2f, 0));
         faller.AddComponent<ZombieConstantForce>();
@@ -249,7 +247,6 @@ public static class Program
             z.walkAnimationName = "walk"; z.attackAnimationName = "attack"; z.eatingAnimationName = "eat";
             z.miniMumattackDistance = 2;
         });
-        faller.Unticked<NavMeshAgent>();
 
         GameObject FirePoint(GameObject alien)
         {
@@ -258,12 +255,10 @@ public static class Program
             return point;
         }
         GameObject duddo = Enemy("Duddo");
-        duddo.AddComponent<NavMeshAgent>();
         duddo.AddComponent<Animator>();
         duddo.Add<RabittHealth>(h => { h._maximumHealth = 300; h.deathAnimationName = new[] { "death0", "death1" }; });
         duddo.AddComponent<DuddoAlienAI>();
         GameObject smileZo = Enemy("SmileZo");
-        smileZo.AddComponent<NavMeshAgent>();
         smileZo.AddComponent<Animation>();
         smileZo.Add<BossEnemyHealth>(h =>
         {
@@ -273,7 +268,6 @@ public static class Program
         GameObject smileZoPoint = FirePoint(smileZo);
         smileZo.Add<SmileZo_Alien_AI>(a => { a.firePoint = smileZoPoint; a.type = SmileZo_Alien_AI.AnimationControllerType.anim_animation; });
         GameObject hero = Enemy("ActionHero");
-        hero.AddComponent<NavMeshAgent>();
         hero.AddComponent<Animation>();
         hero.Add<BossEnemyHealth>(h =>
         {
@@ -287,7 +281,6 @@ public static class Program
             a.deathAnimationName = "ah_death"; a.firePoint = heroPoint;
         });
         GameObject rabbit = Enemy("Rabbit");
-        rabbit.AddComponent<NavMeshAgent>();
         rabbit.AddComponent<Animator>();
         rabbit.Add<RabittHealth>(h => { h._maximumHealth = 300; h.deathAnimationName = new[] { "death0", "death1" }; });
         rabbit.AddComponent<RabbitAI>();
