@@ -83,7 +83,7 @@ namespace UnityEngine
         Transform up;
         internal readonly List<Transform> children = new List<Transform>();
 
-        public Transform parent { get => up; set => SetParent(value); }
+        public Transform parent => up;
         public Transform root => up == null ? this : up.root;
 
         public Vector3 position
@@ -100,8 +100,8 @@ namespace UnityEngine
             set => local = up == null ? value : up.rotation.Inverse() * value;
         }
 
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 localEulerAngles { get => local.eulerAngles; set => local = Quaternion.Euler(value); }
+        public Vector3 eulerAngles => rotation.eulerAngles;
+        public Vector3 localEulerAngles => local.eulerAngles;
         public Vector3 forward => rotation * Vector3.forward;
 
         // Keeps the world position and rotation, as Unity does.

@@ -114,7 +114,6 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
         public Transform transform => (Transform)components[0];
-        public GameObject gameObject => this;
 
         public bool activeSelf { get => activeSelf_; internal set => activeSelf_ = value; }
         public bool activeInHierarchy =>
