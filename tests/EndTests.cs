@@ -36,11 +36,11 @@ public class EndTests : Play
     }
 
     [Fact]
-    public void AnEarlierLevelCompletedKeepsTheRoundsCleared()
+    public void AnAllyAtTheDoorCompletesALevelAndKeepsTheRoundsCleared()
     {
         PlayerPrefs.SetInt("NoOfLevelsCleared", 10);
         Level(6);
-        Handler.GetComponent<ScoreScript>().isDoorOpened = true;
+        Spawn("ToonSoldier1", new Vector3(0, 0, 20));
         Wait(1.5f);
         Assert.True(Find("LevelCompletePanel").activeSelf);
         Assert.Equal(10, PlayerPrefs.GetInt("NoOfLevelsCleared"));
