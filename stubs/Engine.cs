@@ -177,13 +177,8 @@ namespace UnityEngine
             }
             else if (target is Component c)
             {
-                if (c is MonoBehaviour mb)
-                {
-                    Turn(mb, false);
-                    mb.coroutines.Clear();
-                    if (mb.awake) Send(mb, "OnDestroy");
-                }
-                c.destroyed = true;
+                if (c is MonoBehaviour mb) Turn(mb, false);
+                Bury(c);
                 c.gameObject.components.Remove(c);
             }
         }
@@ -191,13 +186,15 @@ namespace UnityEngine
         static void Erase(GameObject g)
         {
             foreach (Transform child in g.transform.children.ToArray()) Erase(child.gameObject);
-            foreach (Component c in g.components)
-            {
-                if (c is MonoBehaviour mb) { mb.coroutines.Clear(); if (mb.awake) Send(mb, "OnDestroy"); }
-                c.destroyed = true;
-            }
+            foreach (Component c in g.components) Bury(c);
             g.destroyed = true;
             objects.Remove(g);
+        }
+
+        static void Bury(Component c)
+        {
+            if (c is MonoBehaviour mb) { mb.coroutines.Clear(); if (mb.awake) Send(mb, "OnDestroy"); }
+            c.destroyed = true;
         }
 
         internal static void Load(int index)
