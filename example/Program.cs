@@ -185,7 +185,8 @@ public static class Program
         GameObject nextButton = Make("NextButton", Vector3.zero);
         GameObject[] levelData = Enumerable.Range(1, 16).Select(i => Make("LevelData" + i, Vector3.zero, objective.transform, active: false)).ToArray();
         GameObject[] modeData = Enumerable.Range(1, 4).Select(i => Make("ModeData" + i, Vector3.zero, objective.transform, active: false)).ToArray();
-        for (int i = 1; i <= 2; i++) Make("HealthBar" + i, Vector3.zero, tag: "healthBarUI").AddComponent<Image>();
+        // One bar for each ally that the four mode walls can bring.
+        for (int i = 1; i <= 8; i++) Make("HealthBar" + i, Vector3.zero, tag: "healthBarUI").AddComponent<Image>();
 
         // Prefabs, under an inactive parent.
         Transform prefabs = Make("Prefabs", Vector3.zero, active: false).transform;

@@ -47,8 +47,8 @@ public class AllyTests : Play
     {
         Collegue_Health ally = Allies().GetComponent<Collegue_Health>();
         Wait(2);
-        Assert.Empty(GameObject.FindGameObjectsWithTag("healthBarUI"));
-        Image[] bars = { Find("HealthBar1").GetComponent<Image>(), Find("HealthBar2").GetComponent<Image>() };
+        Assert.Equal(6, GameObject.FindGameObjectsWithTag("healthBarUI").Length);
+        Image[] bars = Enumerable.Range(1, 8).Select(i => Find("HealthBar" + i).GetComponent<Image>()).ToArray();
         Assert.All(bars, b => Assert.Equal(1, b.fillAmount));
         ally.Damage();
         Assert.Equal(900, ally._maximumHealth);

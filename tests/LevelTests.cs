@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
+using UnityEngine.UI;
 using Xunit;
 
 public class LevelTests : Play
@@ -67,9 +68,11 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void ATeamModeBringsTheChosenAlliesAndTheMonster()
+    public void ATeamModeBringsTheChosenAlliesAndTheMonsterAndEachAllyHasABar()
     {
         Level(15);
+        Find("Player").transform.position = new Vector3(0, 0, 42);
+        Wait(0.1f);
         Find("Player").transform.position = new Vector3(0, 0, 60);
         Wait(0.1f);
         Assert.Null(Find("Wall6"));
@@ -84,6 +87,10 @@ public class LevelTests : Play
         Assert.False(first.GetComponent<NavMeshAgent>().enabled);
         Wait(0.2f);
         Assert.True(first.GetComponent<NavMeshAgent>().enabled && second.GetComponent<NavMeshAgent>().enabled);
+        Wait(0.6f);
+        first.GetComponent<Collegue_Health>().Damage();
+        Assert.Equal(4, GameObject.FindGameObjectsWithTag("healthBarUI").Length);
+        Assert.Single(Enumerable.Range(1, 8), i => Find("HealthBar" + i).GetComponent<Image>().fillAmount == 0.9f);
     }
 
     [Fact]
