@@ -1,7 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
-using UnityEngine.UI;
 using Xunit;
 
 public class AllyTests : Play
@@ -48,15 +47,15 @@ public class AllyTests : Play
         Collegue_Health ally = Allies().GetComponent<Collegue_Health>();
         Wait(2);
         Assert.Equal(6, GameObject.FindGameObjectsWithTag("healthBarUI").Length);
-        Image[] bars = Enumerable.Range(1, 8).Select(i => Find("HealthBar" + i).GetComponent<Image>()).ToArray();
-        Assert.All(bars, b => Assert.Equal(1, b.fillAmount));
+        int[] bars = Enumerable.Range(1, 8).ToArray();
+        Assert.All(bars, i => Assert.Equal(1, Bar(i)));
         ally.Damage();
         Assert.Equal(900, ally._maximumHealth);
-        Image bar = bars.Single(b => b.fillAmount < 1);
-        Assert.Equal(0.9f, bar.fillAmount);
+        int bar = bars.Single(i => Bar(i) < 1);
+        Assert.Equal(0.9f, Bar(bar));
         Assert.NotNull(Find("Blood(Clone)"));
         ally.BiteDamage(300);
-        Assert.Equal(0.6f, bar.fillAmount);
+        Assert.Equal(0.6f, Bar(bar));
         ally.BiteDamage(600);
         Assert.Equal("Untagged", ally.tag);
         Assert.Contains("[audio] enemy_death", Output.ToString());

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class EndTests : Play
@@ -62,6 +61,4 @@ public class EndTests : Play
         Assert.Null(Find("LevelCompletePanel"));
         Assert.Equal(0, PlayerPrefs.GetInt("NoOfLevelsCleared"));
     }
-
-    static float Bar(int i) => Find("HealthBar" + i).GetComponent<Image>().fillAmount;
 }

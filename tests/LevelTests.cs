@@ -1,7 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
-using UnityEngine.UI;
 using Xunit;
 
 public class LevelTests : Play
@@ -90,7 +89,7 @@ public class LevelTests : Play
         Wait(0.6f);
         first.GetComponent<Collegue_Health>().Damage();
         Assert.Equal(4, GameObject.FindGameObjectsWithTag("healthBarUI").Length);
-        Assert.Single(Enumerable.Range(1, 8), i => Find("HealthBar" + i).GetComponent<Image>().fillAmount == 0.9f);
+        Assert.Single(Enumerable.Range(1, 8), i => Bar(i) == 0.9f);
     }
 
     [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -32,6 +33,9 @@ public abstract class Play : IDisposable
     protected static GameObject Find(string name) => GameObject.Find(name);
 
     protected static GameObject Handler => Find("LevelHandler");
+
+    /// <summary>The fill of the HUD's health bar i.</summary>
+    protected static float Bar(int i) => Find("HealthBar" + i).GetComponent<Image>().fillAmount;
 
     protected static PlayerHealth Life => Find("Player").GetComponent<PlayerHealth>();
 
