@@ -20,8 +20,9 @@ public class LevelSeven : MonoBehaviour {
 		hudPanel = lvlHandler.GetComponent<ButtonClicks> ().HudPanel;
 
 		levelData.SetActive (true);
-		// Polling begins 5 s in and repeats each second until no enemy is found.
-		InvokeRepeating ("Checkerr", 5f, 1f);
+		// Polling begins 26 s in, 1 s after the last alien appears, and repeats each second until no
+		// enemy is found.
+		InvokeRepeating ("Checkerr", 26f, 1f);
 	}
 
 	// Update is called once per frame

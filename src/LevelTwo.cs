@@ -19,8 +19,9 @@ public class LevelTwo : MonoBehaviour {
 		hudPanel = lvlHandler.GetComponent<ButtonClicks> ().HudPanel;
 
 		levelData.SetActive (true);
-		// Polling begins 5 s in and repeats each second until no enemy is found.
-		InvokeRepeating ("Checkerr", 5f, 1f);
+		// Polling begins 8 s in, 1 s after the second alien appears, and repeats each second until no
+		// enemy is found.
+		InvokeRepeating ("Checkerr", 8f, 1f);
 	}
 
 	// Update is called once per frame

@@ -67,6 +67,24 @@ public class LevelTests : Play
     }
 
     [Fact]
+    public void AnAreaIsClearedOnlyOnceItsLastAlienHasCome()
+    {
+        foreach (var (level, last) in new[] { (2, 7f), (7, 25f) })
+        {
+            Level(level);
+            Do("LevelHandler Play");
+            Wait(5.5f);
+            foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy")) Object.Destroy(enemy);
+            Wait(3);
+            Assert.Null(Find("areaCompletedPanel"));
+            Wait(last - 6);
+            foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy")) Object.Destroy(enemy);
+            Wait(3.1f);
+            Assert.NotNull(Find("areaCompletedPanel"));
+        }
+    }
+
+    [Fact]
     public void ATeamModeBringsTheChosenAlliesAndTheMonsterAndEachAllyHasABar()
     {
         Level(15);
