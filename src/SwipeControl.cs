@@ -43,7 +43,7 @@ public class SwipeControl : MonoBehaviour
 						temp = new Vector3(0,swipeForce,0);
 
 						// Each qualifying event turns the player swipeForce degrees about Y, 5 by
-						// default.
+						// default; a down swipe turns it back the other way.
 						player.transform.Rotate(0,swipeForce,0);
 
 
@@ -52,9 +52,9 @@ public class SwipeControl : MonoBehaviour
 						msg.text = "Down";
 						print ("Down");
 
-						temp = new Vector3(0,swipeForce,0);
+						temp = new Vector3(0,-swipeForce,0);
 
-						player.transform.Rotate(0,swipeForce,0);
+						player.transform.Rotate(0,-swipeForce,0);
 
 					}
 				}

@@ -37,7 +37,7 @@ public class ControlTests : Play
         Assert.Equal(5, Player.eulerAngles.y, 1);
         Do("touch Moved 600 20", "wait 0.04");
         Assert.Equal("Down", Find("SwipeText").GetComponent<UnityEngine.UI.Text>().text);
-        Assert.Equal(10, Player.eulerAngles.y, 1);
+        Assert.Equal(0, Player.eulerAngles.y, 1);
     }
 
     [Fact]
