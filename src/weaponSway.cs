@@ -25,6 +25,9 @@ public class weaponSway : MonoBehaviour {
 		// the clamp below caps.
 		Vector3 rotation = (myCamera.transform.eulerAngles - prevRotation) / Time.deltaTime;
 		prevRotation = myCamera.transform.eulerAngles;
+		// While the game is paused the frame time is 0 and the rate above is undefined: the weapon
+		// stays as it is.
+		if (Time.deltaTime == 0f) return;
 		Ytilt = rotation.y/20;                    
 		Xtilt = rotation.x/20;
 

@@ -20,6 +20,10 @@ public class ControlTests : Play
         Do("mouse 1000 400", "wait 1");
         Assert.Equal(30 + 30 * 6, Player.eulerAngles.y, 0);
         Assert.True(Find("Gun").transform.localEulerAngles.y > 180);
+        Time.timeScale = 0;
+        Wait(0.1f);
+        Assert.False(float.IsNaN(Find("Gun").transform.localRotation.w));
+        Time.timeScale = 1;
         Do("axis Mouse X 0", "button Jump 1", "wait 0.2", "button Jump 0");
         Assert.True(Player.position.y > 0.5f);
         Do("wait 1");
