@@ -125,6 +125,8 @@ public class ButtonClicks : MonoBehaviour {
 	}
 	
 	public void Resume(){
+		// An ad that Pause still waits for is not shown once play goes on.
+		StopAllCoroutines();
 		SoundPlayerScript.instance.PlayButtonClickSound();
 		joyStickP.SetActive(true);
 		Time.timeScale=1;

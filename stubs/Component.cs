@@ -74,6 +74,8 @@ namespace UnityEngine
             Host.Resume(this, c);
             return c;
         }
+
+        public void StopAllCoroutines() => coroutines.Clear();
     }
 
     public class Transform : Component

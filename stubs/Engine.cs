@@ -30,6 +30,7 @@ namespace UnityEngine
             PlayerPrefs.DeleteAll();
             Input.Clear();
             AdMob.ready = false;
+            UnityEngine.Advertisements.Advertisement.ready = true;
         }
 
         /// <summary>(host) Runs frames of dt seconds for a span of seconds.</summary>

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 public class HudTests : Play
@@ -23,6 +24,12 @@ public class HudTests : Play
         Assert.Equal(1, Time.timeScale);
         Assert.NotNull(Find("HudPanel") ?? Find("JoyStick"));
         Assert.Null(Find("PausePanel"));
+        Advertisement.ready = false;
+        Do("LevelHandler Pause", "LevelHandler Resume");
+        int resumed = Output.ToString().Length;
+        Advertisement.ready = true;
+        Wait(0.1f);
+        Assert.DoesNotContain("[ads]", Output.ToString()[resumed..]);
         Do("LevelHandler Jump");
         Assert.True(Find("Player").GetComponent<Animator>().GetBool("jump"));
         GameObject before = Handler;
