@@ -26,7 +26,7 @@ public class EnemyMovement : MonoBehaviour {
     public float alertDistance=20f;
 	
 	void Start () {
-        // The result is unused here. The idle pick in Update draws its own random index.
+        // Each zombie idles with one clip, picked once here from the whole array.
         selectedIdleAnimationNum = Random.Range(0,idleAnimationName.Length);
         healthDecreaseRatioTime = 1f;
         agent = GetComponent<UnityEngine.AI.NavMeshAgent>();
@@ -112,9 +112,7 @@ public class EnemyMovement : MonoBehaviour {
             {
                 agent.Stop(true);
                 agent.speed = 0f;
-                // The range starts at 1, so element 0 is never chosen. The array needs at least
-                // two entries, or this picks index 1 out of range.
-                GetComponent<Animation>().CrossFade(idleAnimationName[Random.Range(1, idleAnimationName.Length)]);
+                GetComponent<Animation>().CrossFade(idleAnimationName[selectedIdleAnimationNum]);
             }
         }
 

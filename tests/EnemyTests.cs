@@ -12,14 +12,14 @@ public class EnemyTests : Play
         GameObject biter = Spawn("Zombie", new Vector3(0, 0, 1.8f));
         GameObject idler = Spawn("Zombie", new Vector3(0, 0, 30));
         GameObject runner = Spawn("RunZombie", new Vector3(0, 0, -25));
+        idler.GetComponent<EnemyMovement>().idleAnimationName = new[] { "idle0" };
         Wait(2.9f);
         Assert.Equal(1, Life.healthValue);
         Wait(2.2f);
         Assert.Equal(0.7f, Life.healthValue, 3);
         Assert.True(biter.GetComponent<Animation>().IsPlaying("attack"));
         Assert.Equal(30, idler.transform.position.z, 0);
-        Animation idle = idler.GetComponent<Animation>();
-        Assert.True(idle.IsPlaying("idle1") || idle.IsPlaying("idle2"));
+        Assert.True(idler.GetComponent<Animation>().IsPlaying("idle0"));
         Assert.True(runner.transform.position.z > -20);
         Assert.True(runner.GetComponent<Animation>().IsPlaying("run"));
         Life.healthValue = 0;
