@@ -24,6 +24,8 @@ public class CarHealth : MonoBehaviour {
 	
 	}
 	public void Damage(){
+		// A wrecked car takes no more hits in the 0.2 s before it goes, so it explodes once.
+		if(_maximumHealth<=0) return;
 		_maximumHealth=_maximumHealth-100;
 		// For example, 300 gives two spark hits, and the third hit explodes.
 		if(_maximumHealth>0){
