@@ -37,7 +37,7 @@ public class LevelOne : MonoBehaviour {
 	{
 		for( int i = 0 ; i < noOfEnemies ; i ++ ){
 
-			Instantiate(aliens[Random.Range(0,aliens.Length-1)],allPosLayer1[i].transform.position,Quaternion.identity);
+			Instantiate(aliens[Random.Range(0,aliens.Length)],allPosLayer1[i].transform.position,Quaternion.identity);
 			yield return new WaitForSeconds (2f);
 		}
 
