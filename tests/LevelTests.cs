@@ -47,13 +47,18 @@ public class LevelTests : Play
 
     static int Enemies() => GameObject.FindGameObjectsWithTag("Enemy").Length;
 
+    static void DestroyEnemies()
+    {
+        foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy")) Object.Destroy(enemy);
+    }
+
     [Fact]
     public void AClearedAreaStopsTimeUntilContinue()
     {
         Level(4);
         Do("LevelHandler Play");
         Wait(4.5f);
-        foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy")) Object.Destroy(enemy);
+        DestroyEnemies();
         Wait(2.4f);
         Assert.Null(Find("areaCompletedPanel"));
         Wait(0.2f);
@@ -74,11 +79,11 @@ public class LevelTests : Play
             Level(level);
             Do("LevelHandler Play");
             Wait(5.5f);
-            foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy")) Object.Destroy(enemy);
+            DestroyEnemies();
             Wait(3);
             Assert.Null(Find("areaCompletedPanel"));
             Wait(last - 6);
-            foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy")) Object.Destroy(enemy);
+            DestroyEnemies();
             Wait(3.1f);
             Assert.NotNull(Find("areaCompletedPanel"));
         }
