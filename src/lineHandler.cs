@@ -28,17 +28,17 @@ public class lineHandler : MonoBehaviour {
         // Once the owner is no longer "Enemy", firing stops and the muzzle deactivates itself.
         if (transform.root.tag != "Enemy")
         {
-            CancelInvoke("KKK");
+            CancelInvoke("FireBullet");
             gameObject.SetActive(false);
             print("Game object is false");
         }
 	}
 
 
-    public void KKK()
+    public void FireBullet()
     {
-        GameObject x1 = Instantiate(bullet,transform.position, transform.rotation) as GameObject;
-        x1.GetComponent<Rigidbody>().velocity = transform.forward * bulletSpeed;
+        GameObject bulletClone = Instantiate(bullet,transform.position, transform.rotation) as GameObject;
+        bulletClone.GetComponent<Rigidbody>().velocity = transform.forward * bulletSpeed;
         SoundPlayerScript.instance.PlayEnemy_fire_Sound();
     }
 
@@ -46,10 +46,10 @@ public class lineHandler : MonoBehaviour {
     {
         // The interval is drawn once for each enable, somewhere between 0.3 and bulletRate.
         // bulletRate needs to be at least 0.3.
-        InvokeRepeating("KKK",1f,Random.Range(0.3f, bulletRate));
+        InvokeRepeating("FireBullet",1f,Random.Range(0.3f, bulletRate));
     }
     void OnDisable()
     {
-        CancelInvoke("KKK");
+        CancelInvoke("FireBullet");
     }
 }
