@@ -43,10 +43,10 @@ public class LevelFour : MonoBehaviour {
 	}
 
 	void Checkerr(){
-		GameObject[] x = GameObject.FindGameObjectsWithTag ("Enemy");
-		print (x.Length);
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag ("Enemy");
+		print (enemies.Length);
 		// Once nothing tagged Enemy is left, polling stops and the panel shows 2 s later.
-		if(x.Length <= 0){
+		if(enemies.Length <= 0){
 			Invoke ("AreaCleared", 2f);
 			CancelInvoke ("Checkerr");
 		}
