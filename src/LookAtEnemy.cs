@@ -14,23 +14,23 @@ public class LookAtEnemy : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		//find the game object with the tag enemy;
-		GameObject gameObject = GameObject.FindGameObjectWithTag("Enemy");
+		GameObject enemy = GameObject.FindGameObjectWithTag("Enemy");
 		
 		//a null check to prevent any exceptions
-		if (gameObject != null)
+		if (enemy != null)
 		{
 			//calculate distance to the enemy
 			float Distance;
 			// Takes whichever tagged object Unity returns, which is not necessarily the nearest
 			// enemy.
-			Distance = Vector3.Distance(transform.position, gameObject.transform.position);
+			Distance = Vector3.Distance(transform.position, enemy.transform.position);
 			print(Distance);
 			
 			//raise the look point slightly above the enemy's position
 			Vector3 offset = new Vector3(0f,1f,0f);
 			
 			//orient towards the look point
-			transform.LookAt(gameObject.transform.position + offset);
+			transform.LookAt(enemy.transform.position + offset);
 			
 			//prevent the user from moving towards the enemy once they are in range
 			if (Distance >= 15f)
