@@ -29,12 +29,12 @@ public class CarHealth : MonoBehaviour {
 		_maximumHealth=_maximumHealth-100;
 		// For example, 300 gives two spark hits, and the third hit explodes.
 		if(_maximumHealth>0){
-			GameObject spk=Instantiate(spark,transform.position,Quaternion.identity)as GameObject;
+			GameObject spk=Instantiate(spark,transform.position,Quaternion.identity);
 			Destroy(spk,2f);
 		}
 		else if(_maximumHealth<=0){
 			soundObj.PlaySlanderExplosionSound();
-			GameObject expl=Instantiate(explosionPrefab,transform.position,Quaternion.identity)as GameObject;
+			GameObject expl=Instantiate(explosionPrefab,transform.position,Quaternion.identity);
 			Destroy(expl,2f);
 			// Each enemy collider within 7 units triggers one Damage, so an enemy with several
 			// colliders in range takes several hits.

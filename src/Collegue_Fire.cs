@@ -53,7 +53,7 @@ public class Collegue_Fire : MonoBehaviour {
 		CancelInvoke("NowFire");
 	}
 	void Firee(){
-		Rigidbody bulletObj = (Rigidbody)Instantiate (bullet, point.transform.position, transform.rotation);
+		Rigidbody bulletObj = Instantiate (bullet, point.transform.position, transform.rotation);
 		// Travels along this object's forward for 3 s. For example, bulletSpeed 10 reaches about
 		// 30 units.
 		bulletObj.velocity = transform.forward*bulletSpeed;

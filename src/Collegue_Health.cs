@@ -68,7 +68,7 @@ public class Collegue_Health : MonoBehaviour {
         }
 
         // The blood effect spawns on every hit, including the killing one.
-        GameObject bloodClone= Instantiate(bloodSplatter, transform.position, Quaternion.identity) as GameObject;
+        GameObject bloodClone= Instantiate(bloodSplatter, transform.position, Quaternion.identity);
         Destroy(bloodClone, 2f);
     }
 
@@ -117,7 +117,7 @@ public class Collegue_Health : MonoBehaviour {
                
             }
 
-            GameObject bloodClone= Instantiate(bloodSplatter, transform.position, Quaternion.identity) as GameObject;
+            GameObject bloodClone= Instantiate(bloodSplatter, transform.position, Quaternion.identity);
             Destroy(bloodClone, 2f);
         }
         

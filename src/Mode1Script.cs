@@ -22,8 +22,8 @@ public class Mode1Script : MonoBehaviour {
         print(c1_Num+"="+c2_Num);
         lvlHandler = GameObject.Find("LevelHandler");
         collegue_Players = lvlHandler.GetComponent<ButtonClicks>().allColleguePlayers;
-        p1 = Instantiate(collegue_Players[c1_Num]) as GameObject;
-        p2 = Instantiate(collegue_Players[c2_Num]) as GameObject;
+        p1 = Instantiate(collegue_Players[c1_Num]);
+        p2 = Instantiate(collegue_Players[c2_Num]);
         p1.transform.position = collegue1_Pos.transform.position;
         p2.transform.position = collegue2_Pos.transform.position;
         // The NavMeshAgents are enabled only after the soldiers have been moved to their spawn

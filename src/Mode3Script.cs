@@ -26,8 +26,8 @@ public class Mode3Script : MonoBehaviour {
 
 		// Ally prefabs are picked from ButtonClicks by the saved choices (defaults 1 and 2); each
 		// stored index must lie within allColleguePlayers.
-		p1 = Instantiate (collegue_Players[p1Index]) as GameObject;
-		p2 = Instantiate (collegue_Players[p2Index]) as GameObject;
+		p1 = Instantiate (collegue_Players[p1Index]);
+		p2 = Instantiate (collegue_Players[p2Index]);
 
 		p1.transform.position = collegue1_Pos.transform.position;
 		p2.transform.position = collegue2_Pos.transform.position;

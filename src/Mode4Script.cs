@@ -32,8 +32,8 @@ public class Mode4Script : MonoBehaviour {
 		collegue_Players = lvlHandler.GetComponent<ButtonClicks> ().allColleguePlayers;
 
 		// Saved choices (defaults 1 and 2) index allColleguePlayers and must lie within it.
-		p1 = Instantiate (collegue_Players[p1Index]) as GameObject;
-		p2 = Instantiate (collegue_Players[p2Index]) as GameObject;
+		p1 = Instantiate (collegue_Players[p1Index]);
+		p2 = Instantiate (collegue_Players[p2Index]);
 
 		p1.transform.position = collegue1_Pos.transform.position;
 		p2.transform.position = collegue2_Pos.transform.position;

@@ -37,7 +37,7 @@ public class lineHandler : MonoBehaviour {
 
     public void FireBullet()
     {
-        GameObject bulletClone = Instantiate(bullet,transform.position, transform.rotation) as GameObject;
+        GameObject bulletClone = Instantiate(bullet,transform.position, transform.rotation);
         bulletClone.GetComponent<Rigidbody>().velocity = transform.forward * bulletSpeed;
         SoundPlayerScript.instance.PlayEnemy_fire_Sound();
     }
