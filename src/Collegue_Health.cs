@@ -56,8 +56,7 @@ public class Collegue_Health : MonoBehaviour {
             // Random.Range with ints excludes the upper bound, so this picks one of the triggers
             // death0 to death3.
             int randomDeath = Random.Range(0, 4);
-            string anim_num = randomDeath.ToString();
-            anim.SetTrigger("death" +anim_num);
+            anim.SetTrigger("death" +randomDeath);
             // The root lives on for six seconds so the death animation can play.
             Destroy(transform.root.gameObject,6f);
             print("Deleted");
@@ -107,8 +106,7 @@ public class Collegue_Health : MonoBehaviour {
                 SoundPlayerScript.instance.PlayEnemyDeathSound();
                 transform.root.tag = "Untagged";
                 int randomDeath = Random.Range(0, 4);
-                string anim_num = randomDeath.ToString();
-                anim.SetTrigger("death" + anim_num);
+                anim.SetTrigger("death" + randomDeath);
                 Destroy(transform.root.gameObject, 6f);
                 print("Deleted");
             }

@@ -31,8 +31,7 @@ public class ScriptEnabler : MonoBehaviour {
 
 		//Scene Audio
 
-		float x = PlayerPrefs.GetFloat ("SoundValue", 1);
-		AudioListener.volume = x;
+		AudioListener.volume = PlayerPrefs.GetFloat ("SoundValue", 1);
 	}
 
 	/// <summary>
